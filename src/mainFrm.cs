@@ -418,12 +418,15 @@ namespace BulkSMSSender
             }
             try
             {
+                // Read before asking: under Mono the message box's own modal loop leaves
+                // MessageLoop false when it ends, though this thread's loop still runs.
+                bool messageLoop = Application.MessageLoop;
                 if (MessageBox.Show("Do you want to close this application?", "Closing Bulk SMS Sender", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // MessageLoop is false when no message loop runs on this thread.
                     // Application.Exit would then have nothing to stop, so the process is ended
                     // directly with exit code 1.
-                    if (Application.MessageLoop)
+                    if (messageLoop)
                     {
                         closeInitiated = true;
                         Application.Exit();
@@ -660,6 +663,13 @@ namespace BulkSMSSender
         }
 
 
+        private void btnShowField_Click(object sender, EventArgs e)
+        {
+            this.panelFields.Show();
+            this.panelFields.BringToFront();
+            this.tableLayoutPanel1.Enabled = false;
+        }
+
         /// <summary>
         /// Hiding the fields panel goes together with re-enabling tableLayoutPanel1, so the main
         /// layout accepts input again once the panel is closed.
@@ -711,6 +721,24 @@ namespace BulkSMSSender
                     GlobalVariables.IsBusy = false;
                 }
             }));
+        }
+
+        private void btnRemoveDuplicate_Click(object sender, EventArgs e)
+        {
+            if (GlobalVariables.IsBusy)
+            {
+                MessageBox.Show("Process is busy, Please stop all running process.", "Busy / Wait", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                try
+                {
+                    this.RemoveDuplicate();
+                }
+                catch
+                {
+                }
+            }
         }
 
         private void txtNumber_KeyDown(object sender, KeyEventArgs e)
@@ -767,6 +795,22 @@ namespace BulkSMSSender
                 {
                 }
             }
+        }
+
+        private void AddNumber()
+        {
+            string number = this.GetNumberFrom(this.txtNumber.Text);
+            if (number == "")
+            {
+                MessageBox.Show("Please enter a valid mobile number.", "Bulk SMS Sender", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.txtNumber.Focus();
+                return;
+            }
+            this.lstPhoneNumbers.Items.Add(new ListViewItem(new string[] { number, this.txtName.Text }));
+            this.lblNumberCount.Text = this.lstPhoneNumbers.Items.Count.ToString();
+            this.txtNumber.Clear();
+            this.txtName.Clear();
+            this.txtNumber.Focus();
         }
 
         /// <summary>

@@ -1,0 +1,7 @@
+namespace BulkSMSSender
+{
+    public static class EvaluationClass
+    {
+        public static string email;
+    }
+}

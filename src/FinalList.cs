@@ -1,0 +1,6 @@
+namespace BulkSMSSender
+{
+    public class FinalList
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Excel_Import
+{
+    public class GetSheets
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace BulkSMSSender
+{
+    using System.Windows.Forms;
+
+    public class loginForm : Form
+    {
+    }
+}

@@ -523,6 +523,10 @@ namespace BulkSMSSender
                 {
                     key3.Close();
                 }
+                if (key5 != null)
+                {
+                    key5.Close();
+                }
                 if (key != null)
                 {
                     key.Close();
@@ -693,7 +697,7 @@ namespace BulkSMSSender
                     GlobalVariables.IsBusy = true;
                     bool flag = false;
                     List<string> list = new List<string>();
-                    foreach (ListViewItem item in lstPhoneNumbers.Items)
+                    foreach (ListViewItem item in new System.Collections.ArrayList(lstPhoneNumbers.Items))
                     {
                         // The first occurrence is kept and later ones are removed. Text is
                         // compared exactly, so "123", "456", "123" leaves "123", "456" and a count

@@ -77,6 +77,7 @@ namespace BulkSMSSender.Tests
                 Assert.Equal("No duplicate number found.", box.Message);
 
                 Add(form, "123");
+                Add(form, "123");
                 box = new Ui.Answer("OK");
                 Ui.Find<Button>(form, "btnRemoveDuplicate").PerformClick();
 

@@ -460,8 +460,8 @@ namespace BulkSMSSender
         private void loadInitialValues()
         {
             RegistryKey key = null;
-            RegistryKey key3 = null;
-            RegistryKey key5=null;
+            RegistryKey blockedKey = null;
+            RegistryKey userInfoKey=null;
 
             try
             {
@@ -476,16 +476,16 @@ namespace BulkSMSSender
                     GatewayClass.delayinsms = Convert.ToInt32(key.GetValue("delayinSMS", 10));
                     GatewayClass.delayintime = Convert.ToInt32(key.GetValue("delayinTIME", 1));
                     GatewayClass.Countrycode = key.GetValue("defaultCode", "India").ToString();
-                    key3 = key.OpenSubKey("blockednumbers");
+                    blockedKey = key.OpenSubKey("blockednumbers");
                     // When the subkey is missing it is created and no blocked numbers are read.
-                    if (key3 == null)
+                    if (blockedKey == null)
                     {
-                        key3 = key.CreateSubKey("blockednumbers");
+                        blockedKey = key.CreateSubKey("blockednumbers");
                     }
                     else
                     {
-                        string[] valueNames = key3.GetValueNames();
-                        string str2 = "";
+                        string[] valueNames = blockedKey.GetValueNames();
+                        string number = "";
                         // Entries already in the list are kept. Registry values are only appended,
                         // never replace them.
                         if (GlobalVariables.BlockedNumbers == null)
@@ -494,24 +494,24 @@ namespace BulkSMSSender
                         }
                         foreach (string name in valueNames)
                         {
-                            str2 = key3.GetValue(name, "").ToString();
+                            number = blockedKey.GetValue(name, "").ToString();
                             // Empty values are skipped, and a number already present is not added
                             // twice. Value names are ignored; only the data counts.
-                            if ((str2 == null) || (str2 == ""))
+                            if ((number == null) || (number == ""))
                             {
                                 continue;
                             }
-                            if (!GlobalVariables.BlockedNumbers.Contains(str2))
+                            if (!GlobalVariables.BlockedNumbers.Contains(number))
                             {
-                                GlobalVariables.BlockedNumbers.Add(str2);
+                                GlobalVariables.BlockedNumbers.Add(number);
                             }
                         }
                     }
 
                     // Read last, so a missing "User Info" key or "email" value, which ends in the
                     // catch, does not affect the settings and blocked numbers read above.
-                    key5 = key.OpenSubKey("User Info");                    
-                    EvaluationClass.email = key5.GetValue("email").ToString();
+                    userInfoKey = key.OpenSubKey("User Info");                    
+                    EvaluationClass.email = userInfoKey.GetValue("email").ToString();
                 }
             }
             catch
@@ -519,13 +519,13 @@ namespace BulkSMSSender
             }
             finally
             {
-                if (key3 != null)
+                if (blockedKey != null)
                 {
-                    key3.Close();
+                    blockedKey.Close();
                 }
-                if (key5 != null)
+                if (userInfoKey != null)
                 {
-                    key5.Close();
+                    userInfoKey.Close();
                 }
                 if (key != null)
                 {
@@ -550,35 +550,35 @@ namespace BulkSMSSender
                     return;
                 }
                 this.cmbTemplate.Items.Clear();
-                string str2 = "";
-                string str3 = "";
-                int num = 0;
-                int num2 = 0;
+                string line = "";
+                string body = "";
+                int titleCount = 0;
+                int lineInBlock = 0;
                 using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read)))
                 {
-                    while ((str2 = reader.ReadLine()) != null)
+                    while ((line = reader.ReadLine()) != null)
                     {
                         // The match is exact, so a dash line with trailing spaces counts as
                         // template text.
-                        if (str2 == "--------------------------------------")
+                        if (line == "--------------------------------------")
                         {
-                            str3 = "";
-                            num2 = 0;
+                            body = "";
+                            lineInBlock = 0;
                         }
-                        if (str2 != "--------------------------------------")
+                        if (line != "--------------------------------------")
                         {
-                            // num2 is 0 only for the first line of a block: the first line of the
-                            // file, or the line after a separator.
-                            if (num2 == 0)
+                            // lineInBlock is 0 only for the first line of a block: the first line
+                            // of the file, or the line after a separator.
+                            if (lineInBlock == 0)
                             {
-                                this.cmbTemplate.Items.Add(str2);
-                                num++;
+                                this.cmbTemplate.Items.Add(line);
+                                titleCount++;
                             }
                             else
                             {
-                                str3 = str3 + str2;
+                                body = body + line;
                             }
-                            num2++;
+                            lineInBlock++;
                         }
                     }
                 }
@@ -695,23 +695,23 @@ namespace BulkSMSSender
                     // IsBusy makes the add-number handlers refuse input while the list is changed.
                     // The finally resets it even if removal throws.
                     GlobalVariables.IsBusy = true;
-                    bool flag = false;
-                    List<string> list = new List<string>();
+                    bool removed = false;
+                    List<string> seen = new List<string>();
                     foreach (ListViewItem item in new System.Collections.ArrayList(lstPhoneNumbers.Items))
                     {
                         // The first occurrence is kept and later ones are removed. Text is
                         // compared exactly, so "123", "456", "123" leaves "123", "456" and a count
                         // of 2. "+91123" and "123" both stay.
-                        if (!list.Contains(item.Text))
+                        if (!seen.Contains(item.Text))
                         {
-                            list.Add(item.Text);
+                            seen.Add(item.Text);
                             continue;
                         }
                         this.lstPhoneNumbers.Items.Remove(item);
-                        flag = true;
+                        removed = true;
                     }
                     this.lblNumberCount.Text = this.lstPhoneNumbers.Items.Count.ToString();
-                    if (flag)
+                    if (removed)
                     {
                         MessageBox.Show("Duplicate number(s) has been removed", "Bulk SMS Sender", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }

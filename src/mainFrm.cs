@@ -650,10 +650,6 @@ namespace BulkSMSSender
                     buynow_menu.Text = "Active";
                     chkSignatureAdd.Visible = false;
                 }
-                else
-                {
-                    // NOTHING
-                }
             }
             catch
             {
@@ -771,10 +767,9 @@ namespace BulkSMSSender
 
         private void txtName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 13 is the carriage return Enter sends. It is swallowed so Enter neither adds a line
-            // nor leaves txtName.
-            int num = e.KeyChar;
-            if (GlobalVariables.IsBusy || (num == 13))
+            // Keys.Return is the carriage return Enter sends. It is swallowed so Enter neither adds
+            // a line nor leaves txtName.
+            if (GlobalVariables.IsBusy || (e.KeyChar == (char)Keys.Return))
             {
                 e.Handled = true;
                 txtName.Focus();
@@ -826,8 +821,7 @@ namespace BulkSMSSender
             string text = "";
             if (str != null)
             {
-                string input = "[0-9]+";
-                foreach (Match match in Regex.Matches(str, input))
+                foreach (Match match in Regex.Matches(str, "[0-9]+"))
                 {
                     text = text + match.Value;
                 }

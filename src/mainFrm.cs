@@ -51,7 +51,7 @@ namespace BulkSMSSender
         private string old_prefix = "";
         private string new_prefix = "";
         // Log file
-        private string LogFilePsth = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Printing.log";
+        private string LogFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Printing.log";
         private ListViewItem.ListViewSubItem lvisub = null;
         private bool runOnlyOnce = true;
         private string source = "";
@@ -614,7 +614,7 @@ namespace BulkSMSSender
                 {
                     // Dictionary.Add throws on a key it already holds. A repeated header, or a
                     // second call of this method, raises ArgumentException, which
-                    // initialialProcesses swallows.
+                    // initialProcesses swallows.
                     this.vars.Add(this.lstPhoneNumbers.Columns[i].Text, 0);
                     if (this.lstPhoneNumbers.Columns[i].Text == "Message Preview")
                     {
